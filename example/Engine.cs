@@ -7,9 +7,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The engine's part: loads scenes, runs frames of 1/60 s (Start, Update, FixedUpdate, then a
-/// pending scene load), and turns the typed commands into keys, the wheel, mouse messages and
-/// button clicks.
+/// The engine's part: loads scenes, runs frames of 1/60 s (Start, FixedUpdate, the mouse messages,
+/// Update, then a pending scene load), and turns the typed commands into keys, the wheel, mouse
+/// messages and button clicks.
 /// </summary>
 public class Engine
 {
@@ -22,6 +22,7 @@ public class Engine
     public Engine(int buildIndex)
     {
         GameObject.live.Clear();
+        SceneManager.pending = null;
         Time.deltaTime = 1f / 60;
         Application.quitting += () => quit = true;
         Load(buildIndex);
@@ -161,8 +162,9 @@ public class Engine
         switch (c)
         {
             case RectTransform r:
-                string at = r.anchoredPosition.Equals(default(Vector2)) ? "" : "at " + r.anchoredPosition + " ";
-                return at + (r.position.Equals(default(Vector3)) ? "" : "position " + r.position) is string s && s != "" ? s.Trim() : null;
+                string at = (r.anchoredPosition.Equals(default(Vector2)) ? "" : "at " + r.anchoredPosition + " ")
+                    + (r.position.Equals(default(Vector3)) ? "" : "position " + r.position);
+                return at == "" ? null : at.Trim();
             case Transform t:
                 return t.rotation.Equals(Quaternion.identity) ? null : "rotation " + t.rotation.eulerAngles;
             case Canvas canvas:
