@@ -161,8 +161,6 @@ public class ActionBoxMouse : MonoBehaviour {
                 if (Energybar.GetComponent<BarScript>().AnimationOngoing)
                 {
                     GetComponent<FollowMouse>().toolTipText = DoingImage;
-                    // Unlike the guarded calls, this assumes the bed has a ProcAnimation.
-                    this.GetComponent<ProcAnimation>().enabled = false;
                 }
                 else
                 {
@@ -170,7 +168,7 @@ public class ActionBoxMouse : MonoBehaviour {
                 }
                 if (this.gameObject.GetComponents<ProcAnimation>().Length != 0)
                 {
-                    this.GetComponent<ProcAnimation>().enabled = true;
+                    this.GetComponent<ProcAnimation>().enabled = !Energybar.GetComponent<BarScript>().AnimationOngoing;
                 }
             }
           

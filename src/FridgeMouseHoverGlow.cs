@@ -30,7 +30,7 @@ public class FridgeMouseHoverGlow : MonoBehaviour {
         rend2.material.shader = Shader.Find("Standard");
     }
     //setting the outline thanks to the shader cool effect
-    void OnMouseOver()
+    void OnMouseEnter()
     {
        
         rend.material = mat2;

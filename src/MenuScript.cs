@@ -111,8 +111,7 @@ public class MenuScript : MonoBehaviour {
     public void Renvivo()
     {
 
-        // The leading spaces are passed to OpenURL as part of the string.
-        Application.OpenURL("    https://social.example/artist-four");
+        Application.OpenURL("https://social.example/artist-four");
 
     }
     public void SAF()

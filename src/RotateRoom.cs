@@ -10,7 +10,7 @@ public class RotateRoom : MonoBehaviour {
     public int newrotation;
     public int goalangle;
     public bool rotating;
-    public int turnangle = 90;
+    public int turnangle = 35;
     public float moveSpeed = 35f;
     public float rotationrate = 0.22f;
     public bool posrotation = true;
@@ -20,7 +20,7 @@ public class RotateRoom : MonoBehaviour {
     void Update()
     {
          
-        // Q only works while newrotation is below 35 and no turn is running. With turnangle 90
+        // Q only works while newrotation is below 35 and no turn is running. With turnangle 35
         // that allows one step up from 0.
         if(Input.GetKeyDown(KeyCode.Q) && newrotation < 35 && !rotating)
         {

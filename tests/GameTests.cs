@@ -148,6 +148,13 @@ public class GameTests : Play
         Do("key Q", "wait 40");
         Assert.False(room.GetComponent<RotateRoom>().rotating);
         Assert.Equal(1, System.Math.Abs(room.rotation.w), 5);
+
+        // A room left at its own turnangle turns the same step.
+        Transform plain = new GameObject("Plain room").AddComponent<RotateRoom>().transform;
+        Do("key E", "wait 40");
+        Assert.Equal(325, plain.rotation.eulerAngles.y, 3);
+        Do("key Q", "wait 40");
+        Assert.False(plain.GetComponent<RotateRoom>().rotating);
     }
 
     [Fact]

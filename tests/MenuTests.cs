@@ -47,7 +47,7 @@ public class MenuTests : Play
             "Open URL: https://social.example/artist-one",
             "Open URL: https://social.example/artist-two",
             "Open URL: https://social.example/artist-three",
-            "Open URL:     https://social.example/artist-four",
+            "Open URL: https://social.example/artist-four",
             "Open URL: http://games.example/writer/game",
             "Open URL: http://essays.example/articles/spoon-theory/",
         }, Output.Replace("\r", "").Split('\n')[1..8]);
