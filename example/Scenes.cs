@@ -107,7 +107,7 @@ public static class Scenes
         boxRect.parent = canvas.transform;
         boxRect.sizeDelta = new Vector2(800, 500);
         Panel panel = Add<Panel>(box);
-        panel.positionList.Add(new Pozition("Hide", TextAnchor.LowerCenter, TextAnchor.UpperCenter));
+        panel.positionList.Add(new Position("Hide", TextAnchor.LowerCenter, TextAnchor.UpperCenter));
         panel.SetPosition("Hide", false);
         GameObject continueButton = MakeButton("Continue", null);
         buttons[continueButton] = Add<ButtonFunctions>(continueButton, new { Energybar = bar }).ContinueOn;

@@ -80,7 +80,7 @@ public class BarScript : MonoBehaviour
     {
         // This registers the "Center" position so that FadeOutEvent can find it later with
         // SetPosition(Center).
-        Pozition end = new Pozition(Center, TextAnchor.MiddleCenter, TextAnchor.MiddleCenter);
+        Position end = new Position(Center, TextAnchor.MiddleCenter, TextAnchor.MiddleCenter);
 
         EndDayBox.AddPosition(end);
         ResetFills();

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Panel : MonoBehaviour
 {
-    public List<Pozition> positionList = new List<Pozition>();
+    public List<Position> positionList = new List<Position>();
 
-    public void AddPosition(Pozition p)
+    public void AddPosition(Position p)
     {
         positionList.Add(p);
     }
@@ -18,7 +18,7 @@ public class Panel : MonoBehaviour
     /// </summary>
     public Tweener SetPosition(string positionName, bool animated)
     {
-        Pozition p = positionList.Find(x => x.name == positionName);
+        Position p = positionList.Find(x => x.name == positionName);
         RectTransform rt = transform as RectTransform;
         Vector2 target = AnchorOffset(rt.parent as RectTransform, p.parentAnchor) - AnchorOffset(rt, p.myAnchor);
         if (animated)

@@ -81,8 +81,8 @@ public class RuleTests : Play
     {
         Start(1, "wait 1");
         Panel panel = GameObject.Find("EndDayBox").GetComponent<Panel>();
-        panel.AddPosition(new Pozition("Corner", TextAnchor.UpperLeft, TextAnchor.UpperLeft));
-        panel.AddPosition(new Pozition("Edge", TextAnchor.MiddleLeft, TextAnchor.MiddleRight));
+        panel.AddPosition(new Position("Corner", TextAnchor.UpperLeft, TextAnchor.UpperLeft));
+        panel.AddPosition(new Position("Edge", TextAnchor.MiddleLeft, TextAnchor.MiddleRight));
         Assert.Null(panel.SetPosition("Corner", false));
         Assert.Equal(new Vector2(-560, 290), ((RectTransform)panel.transform).anchoredPosition);
         panel.SetPosition("Edge", false);

@@ -5,13 +5,13 @@ using UnityEngine;
 /// A named place for a Panel: its myAnchor point lies on its parent's parentAnchor point.
 /// </summary>
 [Serializable]
-public class Pozition
+public class Position
 {
     public string name;
     public TextAnchor myAnchor;
     public TextAnchor parentAnchor;
 
-    public Pozition(string name, TextAnchor myAnchor, TextAnchor parentAnchor)
+    public Position(string name, TextAnchor myAnchor, TextAnchor parentAnchor)
     {
         this.name = name;
         this.myAnchor = myAnchor;
