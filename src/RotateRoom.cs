@@ -88,10 +88,10 @@ public class RotateRoom : MonoBehaviour {
             if (currentAngle >= (goalangle - 0.1f))
             {
                 rotating = false;
-                Vector3 tempQuat;
-                tempQuat = transform.rotation.eulerAngles;
-                tempQuat.y = newrotation;
-                transform.rotation = Quaternion.Euler(tempQuat);
+                Vector3 tempEuler;
+                tempEuler = transform.rotation.eulerAngles;
+                tempEuler.y = newrotation;
+                transform.rotation = Quaternion.Euler(tempEuler);
 
                     // Wraps newrotation back into range after a full positive turn.
                     if (newrotation >= 359)
@@ -105,10 +105,10 @@ public class RotateRoom : MonoBehaviour {
             if (currentAngle <= (goalangle + 0.1f))
             {
                 rotating = false;
-                Vector3 tempQuat;
-                tempQuat = transform.rotation.eulerAngles;
-                tempQuat.y = newrotation;
-                transform.rotation = Quaternion.Euler(tempQuat);
+                Vector3 tempEuler;
+                tempEuler = transform.rotation.eulerAngles;
+                tempEuler.y = newrotation;
+                transform.rotation = Quaternion.Euler(tempEuler);
 
                         // The same wrap for a full negative turn.
                         if (newrotation <= -360)
