@@ -16,8 +16,7 @@ public class ActivateDishes : MonoBehaviour {
 	}
 
     /// <summary>
-    /// No code shown calls this; Unity can reach a private method through an animation event or
-    /// SendMessage by name.
+    /// Called by the dishes' animation event, which reaches a private method by name.
     /// </summary>
     void InitiateDishes()
     {
